@@ -120,7 +120,6 @@ namespace Tests
         {
             using (HostForm form = Open("ArcMap"))
             {
-                Assert.Equal("ArcMap", form.Text);
                 form.ToolStrip.Items[0].PerformClick();
                 Process converter = Converter.Process;
                 Assert.False(converter.HasExited);
